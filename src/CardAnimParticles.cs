@@ -1,0 +1,35 @@
+using UnityEngine;
+using Assets.Scripts.Statics.Names;
+
+/// <summary/>
+public class CardAnimParticles : MonoBehaviour {
+
+    private ParticleSystem ps;
+
+    /// <summary/>
+    void Start()
+    {
+        ps = gameObject.transform.GetComponentInChildren<ParticleSystem>();
+    }
+
+    /// <summary/>
+    public void StartTapAnimation()
+    {
+        if (ps != null && !ps.isPlaying)
+        {
+            // true also plays the child particle systems.
+            ps.Play(true);
+        }
+    }
+
+    /// <summary/>
+    public void CancelTapAnimation()
+    {
+        // Like StartTapAnimation, this only acts when the system is not already playing.
+        if (ps != null && !ps.isPlaying)
+        {
+            ps.Play(false);
+        }
+    }
+	
+}
