@@ -1,0 +1,9 @@
+// Stand-in for Unity's GUIStyleState.
+namespace UnityEngine;
+
+/// <summary/>
+public class GUIStyleState
+{
+    /// <summary/>
+    public Color textColor;
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's Light.
+namespace UnityEngine;
+
+/// <summary/>
+public class Light : Behaviour
+{
+}

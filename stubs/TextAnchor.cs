@@ -1,0 +1,9 @@
+// Stand-in for Unity's TextAnchor.
+namespace UnityEngine;
+
+/// <summary/>
+public enum TextAnchor
+{
+    /// <summary/>
+    UpperLeft
+}
