@@ -44,6 +44,7 @@ public class CardClick : AbstractCard {
     /// <summary/>
     public AnimationCurve animCurve;
     private Vector3 originRot = Vector3.zero;
+    private Vector3 originPos;
     private IEnumerator animation;
     private bool rewindAnim = true;
     [SerializeField]
@@ -51,6 +52,11 @@ public class CardClick : AbstractCard {
 
     private bool playAnim = false;
     private float animProgress = 0;
+
+    void Start()
+    {
+        originPos = transform.localPosition;
+    }
 
     private void setHeldFalse()
     {
@@ -87,11 +93,11 @@ public class CardClick : AbstractCard {
         {
             // taps on one card
 
-            var conf1 = Instantiate(TapCirclePrefab, prevHitPoint, Quaternion.Euler(-90, 0, 0));
+            var conf1 = tapCirclePrev = Instantiate(TapCirclePrefab, prevHitPoint, Quaternion.Euler(-90, 0, 0));
             conf1.transform.parent = transform;
             conf1.GetComponent<ParticleSystem>().Play();
 
-            var conf2 = Instantiate(TapCirclePrefab, hit, Quaternion.Euler(-90, 0, 0));
+            var conf2 = tapCircle = Instantiate(TapCirclePrefab, hit, Quaternion.Euler(-90, 0, 0));
             conf2.transform.parent = transform;
             conf2.GetComponent<ParticleSystem>().Play();
             // Fires after one run of the prefab's particle effect.
@@ -193,6 +199,7 @@ public class CardClick : AbstractCard {
         isGameOver = false;
         prevHitPoint = Vector3.zero;
         transform.localRotation = Quaternion.identity;
+        transform.localPosition = originPos;
         isRowPressed = false;
         isHeld = false;
         collider.enabled = true;

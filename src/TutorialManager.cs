@@ -35,6 +35,7 @@ public class TutorialManager : MonoBehaviour
         {
             TutorialStarted = true;
         }
+        PlayerPrefs.SetInt(PrefsNames.LAUNCH_COUNT, PlayerPrefs.GetInt(PrefsNames.LAUNCH_COUNT) + 1);
     }
 
     /// <summary/>

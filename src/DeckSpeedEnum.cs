@@ -1,0 +1,10 @@
+/// <summary/>
+public enum DeckSpeedEnum
+{
+    /// <summary/>
+    Normal,
+    /// <summary/>
+    Stopping,
+    /// <summary/>
+    SpeedUp
+}
