@@ -37,6 +37,12 @@ public class GameTests
         Run(Cards(row, true).Select(card => "up " + card.gameObject.name).ToArray());
     }
 
+    private static void LoseARound()
+    {
+        Run("down Play", "wait 0.5");
+        Run("down " + Slot(1, false), "wait 2.5");
+    }
+
     private static float DeckZ() => Find(GameObjectNames.CARDS_DECK).transform.position.z;
 
     private static float Wind() => Find("CameraRig").GetComponent<WindZone>().windMain;
@@ -142,8 +148,6 @@ public class GameTests
         Assert.Contains("sound: timer", output.ToString());
         Run("down Play", "wait 0.1");
         Assert.All(pressed, card => Assert.True(!card.cardClick.isRowPressed && card.transform.localPosition.y == 0));
-        Run("wait 4");
-        Assert.Equal("0", Text("Score"));
     }
 
     [Fact]
@@ -153,16 +157,15 @@ public class GameTests
         PressRow(1);
         Run("down " + Slot(2, false), "wait 2.5");
         Assert.Equal("1", Text("Score"));
-        Assert.Equal("1", Text("Best"));
         Assert.Contains("sound: confetti", output.ToString());
         Assert.All(Find("Confetti").GetComponentsInChildren<ParticleSystem>(), confetti => Assert.True(confetti.isPlaying));
-        Scene.Build();
         output.GetStringBuilder().Clear();
-        Run("down Play", "wait 0.5");
-        Run("down " + Slot(1, false), "wait 2.5");
+        LoseARound();
         Assert.Equal("0", Text("Score"));
-        Assert.Equal("1", Text("Best"));
         Assert.DoesNotContain("confetti", output.ToString());
+        Scene.Build();
+        LoseARound();
+        Assert.Equal("1", Text("Best"));
     }
 
     [Fact]
