@@ -26,8 +26,9 @@ public static class Program
     public static void Run(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        var target = words.Length > 1 && words[0] != "wait" ? GameObject.Find(words[1]) : null;
-        if (words.Length > 1 && words[0] != "wait" && target == null)
+        var named = words.Length > 1 && words[0] != "wait";
+        var target = named ? GameObject.Find(words[1]) : null;
+        if (named && target == null)
         {
             Console.WriteLine("no object " + words[1]);
             return;
@@ -35,7 +36,7 @@ public static class Program
         switch (words.Length > 0 ? words[0] : "")
         {
             case "down":
-                if (target.GetComponent<Collider>()?.enabled == true)
+                if (target?.GetComponent<Collider>()?.enabled == true)
                 {
                     var touch = new PointerEventData();
                     touch.pointerPressRaycast.worldPosition = target.transform.position + new Vector3(Number(words, 2), 0, Number(words, 3));
@@ -43,10 +44,10 @@ public static class Program
                 }
                 break;
             case "up":
-                target.GetComponent<IPointerUpHandler>()?.OnPointerUp(new PointerEventData());
+                target?.GetComponent<IPointerUpHandler>()?.OnPointerUp(new PointerEventData());
                 break;
             case "exit":
-                target.GetComponent<IPointerExitHandler>()?.OnPointerExit(new PointerEventData());
+                target?.GetComponent<IPointerExitHandler>()?.OnPointerExit(new PointerEventData());
                 break;
             case "wait":
                 var fps = words.Length > 2 ? Number(words, 2) : Application.targetFrameRate;
