@@ -1,4 +1,6 @@
 // Stand-in for Unity's Component: a part of a GameObject that answers messages by name.
+using System;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine;
@@ -6,6 +8,8 @@ namespace UnityEngine;
 /// <summary/>
 public class Component : Object
 {
+    private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+
     /// <summary/>
     public GameObject gameObject { get; internal set; }
     /// <summary/>
@@ -24,16 +28,16 @@ public class Component : Object
 
     internal bool Call(string method)
     {
-        for (var type = GetType(); type != null; type = type.BaseType)
+        if (!messages.TryGetValue((GetType(), method), out var info))
         {
-            var info = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public
-                | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (info != null)
+            for (var type = GetType(); type != null && info == null; type = type.BaseType)
             {
-                info.Invoke(this, null);
-                return true;
+                info = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public
+                    | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
             }
+            messages[(GetType(), method)] = info;
         }
-        return false;
+        info?.Invoke(this, null);
+        return info != null;
     }
 }
