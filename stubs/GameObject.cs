@@ -90,7 +90,12 @@ public class GameObject : Object
     /// </summary>
     public void SendMessage(string methodName)
     {
-        if (!components.ToList().Aggregate(false, (found, component) => component.Call(methodName) | found))
+        var found = false;
+        foreach (var component in components.ToList())
+        {
+            found |= component.Call(methodName);
+        }
+        if (!found)
         {
             Console.Error.WriteLine("SendMessage " + methodName + " has no receiver!");
         }
