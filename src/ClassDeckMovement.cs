@@ -24,7 +24,6 @@ public class ClassDeckMovement : MonoBehaviour, GameManager.IGameManager
     private Vector3[] rowStartPositions;
     private DeckSpeedEnum speedState;
     private float currentSpeed;
-    private bool isRunning;
     private bool isRewinding;
     private int nextRowNumber;
     private RowState lastRow;
@@ -45,7 +44,7 @@ public class ClassDeckMovement : MonoBehaviour, GameManager.IGameManager
         {
             Rewind();
         }
-        if (!isRunning)
+        if (GameManager.instance.IsGameOver())
         {
             return;
         }
@@ -113,13 +112,11 @@ public class ClassDeckMovement : MonoBehaviour, GameManager.IGameManager
         lastRow = rows[rows.Length - 1];
         TutorialManager.Instance.cardStateList = rows[0].litCards;
         SetDeckSpeedState(DeckSpeedEnum.Normal);
-        isRunning = true;
     }
 
     /// <summary/>
     public void GameOver()
     {
-        isRunning = false;
     }
 
     /// <summary/>

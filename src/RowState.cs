@@ -10,12 +10,9 @@ public class RowState : MonoBehaviour
     [HideInInspector]
     public List<CardState> litCards = new List<CardState>();
 
-    private bool isPressed;
-
     /// <summary/>
     public void LayOut(int number)
     {
-        isPressed = false;
         litCards = new List<CardState>();
         var first = Random.Range(0, cards.Length);
         // An offset of 1 to Length - 1 always picks another slot than the first.
@@ -39,7 +36,7 @@ public class RowState : MonoBehaviour
     /// <summary/>
     public bool IsPressed()
     {
-        return isPressed;
+        return litCards.Exists(card => card.cardClick.isRowPressed);
     }
 
     /// <summary/>
@@ -54,11 +51,10 @@ public class RowState : MonoBehaviour
                 return false;
             }
         }
-        if (isPressed || litCards.Exists(card => !card.cardClick.isHeld))
+        if (IsPressed() || litCards.Exists(card => !card.cardClick.isHeld))
         {
             return false;
         }
-        isPressed = true;
         foreach (var card in litCards)
         {
             card.cardClick.onRowPressed();
