@@ -25,10 +25,9 @@ public class CardAnimParticles : MonoBehaviour {
     /// <summary/>
     public void CancelTapAnimation()
     {
-        // Like StartTapAnimation, this only acts when the system is not already playing.
-        if (ps != null && !ps.isPlaying)
+        if (ps != null && ps.isPlaying)
         {
-            ps.Play(false);
+            ps.Stop();
         }
     }
 	

@@ -30,6 +30,15 @@ public class ParticleSystem : Component
     }
 
     /// <summary/>
+    public void Stop()
+    {
+        foreach (var system in GetComponentsInChildren<ParticleSystem>())
+        {
+            system.playTime = float.NegativeInfinity;
+        }
+    }
+
+    /// <summary/>
     public struct MainModule
     {
         /// <summary/>

@@ -199,6 +199,8 @@ public class GameTests
             Assert.Equal("buttonPressed", sprite.sprite.name);
             Assert.Equal(new[] { "tap" }, animator.triggers);
             Assert.True(Find("Leaderboard").GetComponentInChildren<ParticleSystem>().isPlaying);
+            Find("Leaderboard").GetComponent<CardAnimParticles>().CancelTapAnimation();
+            Assert.False(Find("Leaderboard").GetComponentInChildren<ParticleSystem>().isPlaying);
             Run(release);
             Assert.Equal("button", sprite.sprite.name);
             Assert.Equal(new[] { "release" }, animator.triggers);
