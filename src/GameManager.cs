@@ -95,7 +95,7 @@ public class GameManager : MonoBehaviour
     /// <summary/>
     public void StartGame()
     {
-        // A new round cannot start while a rewind is running.
+        // A new round cannot start while a rewind is scheduled or running.
         if (_isGameOver && !_isRewindNow)
         {
             _isGameOver = false;
@@ -112,6 +112,7 @@ public class GameManager : MonoBehaviour
     {
         if (_isGameOver)
         {
+            _isRewindNow = true;
             Invoke("DelayedRewind", 1);
         }
     }

@@ -249,7 +249,8 @@ public class GameTests
     public void GameOverAndStartGameAreIgnoredWhenTheRoundIsOverOrRewinding()
     {
         Run("down Play", "wait 0.5");
-        Run("down " + Slot(1, false));
+        Run("down " + Slot(1, false), "down Play");
+        Assert.True(GameManager.instance.IsGameOver());
         GameManager.instance.GameOver(GameManager.GameOverModes.RowOutOfScreen);
         Run("wait 1.5");
         GameManager.instance.GameOver(GameManager.GameOverModes.RowOutOfScreen);
