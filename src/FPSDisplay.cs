@@ -26,7 +26,8 @@ public class FPSDisplay : MonoBehaviour
         // A missing key reads as 0, so the vignette starts off until the auto check decides.
         isVignetteEnabled = PlayerPrefs.GetInt(prefsVignetteKey, 0) == 0 ? false : true;
         toggleVignette(isVignetteEnabled);
-        QualitySettings.SetQualityLevel(5);
+        qualityLevel = 5;
+        QualitySettings.SetQualityLevel(qualityLevel);
     }
 
     void Update()

@@ -242,7 +242,7 @@ public class GameTests
         Scene.Build();
         Run("wait 3");
         Assert.Equal(0, PlayerPrefs.GetInt("vignette", -1));
-        Assert.Matches(@"^16\.7 ms \(60 fps\), quality_level = 0$", GUI.labels.Single());
+        Assert.Matches(@"^16\.7 ms \(60 fps\), quality_level = 5$", GUI.labels.Single());
     }
 
     [Fact]
