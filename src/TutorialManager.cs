@@ -1,4 +1,3 @@
-using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -23,7 +22,7 @@ public class TutorialManager : MonoBehaviour
     /// Set once the two tutorial cards come within range, so the press handlers are subscribed and
     /// the pulse started only once.
     /// </summary>
-    private bool startPoolse;
+    private bool pulseStarted;
     private Coroutine pulseCoroutine;
 
     /// <summary/>
@@ -45,11 +44,11 @@ public class TutorialManager : MonoBehaviour
         if (cardStateList != null && cardStateList[0] != null && cardStateList[1] != null)
         {
             // The sum halved below is the midpoint of the two cards, e.g. x=2 and x=4 give x=3.
-            var distance = cardStateList[0].cardClick.transform.position + cardStateList[1].cardClick.transform.position;
-            distance /= 2f;
+            var midpoint = cardStateList[0].cardClick.transform.position + cardStateList[1].cardClick.transform.position;
+            midpoint /= 2f;
             // Squared distance, so the threshold of 30 in Update compares against a squared length
             // (about 5.5 units).
-            return (MainCamera.transform.position - distance).sqrMagnitude;
+            return (MainCamera.transform.position - midpoint).sqrMagnitude;
         }
         // With no cards this returns 0, which already passes the threshold in Update.
         return 0f;
@@ -64,11 +63,11 @@ public class TutorialManager : MonoBehaviour
         {
             return;
         }
-        if (GetLength() <= 30.0f && !startPoolse)
+        if (GetLength() <= 30.0f && !pulseStarted)
         {
             cardStateList[0].cardClick.CardPressedEvent += OnCardPressed;
             cardStateList[1].cardClick.CardPressedEvent += OnCardPressed;
-            startPoolse = true;
+            pulseStarted = true;
             // The deck is halted so the player can tap the pulsing cards; OnCardPressed speeds it
             // back up.
             DeckMovement.SetDeckSpeedState(DeckSpeedEnum.Stopping);
