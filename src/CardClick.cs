@@ -67,9 +67,9 @@ public class CardClick : AbstractCard {
     public void PlayTapCircleAnim()
     {
         // Lifted 0.01 above the card and rotated -90 on x to lie flat on it.
-        var conf = Instantiate(TapCirclePrefab, transform.position + Vector3.up * 0.01f, Quaternion.Euler(-90, 0,0));
-        conf.transform.parent = transform;
-        conf.GetComponent<ParticleSystem>().Play();
+        var circle = Instantiate(TapCirclePrefab, transform.position + Vector3.up * 0.01f, Quaternion.Euler(-90, 0,0));
+        circle.transform.parent = transform;
+        circle.GetComponent<ParticleSystem>().Play();
     }
 
     /// <summary/>
@@ -93,13 +93,13 @@ public class CardClick : AbstractCard {
         {
             // taps on one card
 
-            var conf1 = tapCirclePrev = Instantiate(TapCirclePrefab, prevHitPoint, Quaternion.Euler(-90, 0, 0));
-            conf1.transform.parent = transform;
-            conf1.GetComponent<ParticleSystem>().Play();
+            tapCirclePrev = Instantiate(TapCirclePrefab, prevHitPoint, Quaternion.Euler(-90, 0, 0));
+            tapCirclePrev.transform.parent = transform;
+            tapCirclePrev.GetComponent<ParticleSystem>().Play();
 
-            var conf2 = tapCircle = Instantiate(TapCirclePrefab, hit, Quaternion.Euler(-90, 0, 0));
-            conf2.transform.parent = transform;
-            conf2.GetComponent<ParticleSystem>().Play();
+            tapCircle = Instantiate(TapCirclePrefab, hit, Quaternion.Euler(-90, 0, 0));
+            tapCircle.transform.parent = transform;
+            tapCircle.GetComponent<ParticleSystem>().Play();
             // Fires after one run of the prefab's particle effect.
             Invoke("DestroyTaps", TapCirclePrefab.GetComponent<ParticleSystem>().main.duration);
 
