@@ -24,7 +24,7 @@ public class FPSDisplay : MonoBehaviour
         if (DEBUG)
             PlayerPrefs.DeleteKey(prefsVignetteKey);
         // A missing key reads as 0, so the vignette starts off until the auto check decides.
-        isVignetteEnabled = PlayerPrefs.GetInt(prefsVignetteKey, 0) == 0 ? false : true;
+        isVignetteEnabled = PlayerPrefs.GetInt(prefsVignetteKey, 0) != 0;
         toggleVignette(isVignetteEnabled);
         qualityLevel = 5;
         QualitySettings.SetQualityLevel(qualityLevel);
