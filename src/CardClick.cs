@@ -13,7 +13,7 @@ public class CardClick : AbstractCard {
     private readonly int LAYER_INPUT = 8;
     private readonly int LAYER_IGNORE_RAYCAST = 2;
 
-    private Color transparent = new Color(0f, 0f, 0f, 0f);
+    private Color transparent = Color.clear;
     /// <summary/>
     public Color selectedColor;
     /// <summary/>

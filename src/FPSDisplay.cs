@@ -93,7 +93,7 @@ public class FPSDisplay : MonoBehaviour
             var rect = new Rect(0, 0, w, h * 2 / 100);
             style.alignment = TextAnchor.UpperLeft;
             style.fontSize = h * 2 / 100;
-            style.normal.textColor = new Color(1.0f, 0.0f, 0.0f, 1.0f);
+            style.normal.textColor = Color.red;
             string text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps);
             text += ", quality_level = " + qualityLevel;
             GUI.Label(rect, text, style);

@@ -28,6 +28,12 @@ public struct Color
     public static Color white => new Color(1, 1, 1);
 
     /// <summary/>
+    public static Color red => new Color(1, 0, 0);
+
+    /// <summary/>
+    public static Color clear => new Color(0, 0, 0, 0);
+
+    /// <summary/>
     public static Color Lerp(Color a, Color b, float t)
     {
         t = Math.Clamp(t, 0, 1);
