@@ -106,7 +106,7 @@ public class CardClick : AbstractCard {
             // Set first so the CardPressed call below does nothing on this losing tap.
             SetGameIsOver(true);
             GameManager.instance.GameOver(GameManager.GameOverModes.MultipleTapOnCard);
-            Assets.Scripts.SoundManager.Instance.PlayMistakeSound();
+            SoundManager.Instance.PlayMistakeSound();
         }
         else
         { //tap first card
